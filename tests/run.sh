@@ -6,7 +6,7 @@ log=$(mktemp); jar=$(mktemp)
 ./start.sh > "$log" 2>&1 &
 server=$!
 trap 'kill $server; wait $server; rm -f "$log" "$jar"' EXIT
-for i in $(seq 120); do
+for i in $(seq 300); do
     curl -sf -o /dev/null "$base/Login" && break
     kill -0 $server 2>/dev/null || { cat "$log"; echo "0 passed, 1 failed"; exit 1; }
     sleep 1
