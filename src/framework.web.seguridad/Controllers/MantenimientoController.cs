@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Web.Mvc;
 using domain.theme;
 using global.helper;
@@ -11,26 +12,26 @@ namespace framework.web.seguridad.Controllers
         public MantenimientoController()
         {
             //Definimos la ruta de los archivos js que utilizará la vista
-            ViewBag.DepFilesJs = new System.Collections.Generic.Dictionary<string, object>
+            ViewBag.DepFilesJs = new Dictionary<string, object>
             {
                 //Usuarios
-                { "usuarios", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/Usuarios.js" }},
-                { "usuariosregistro", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/UsuariosRegistro.js" }},
-                { "usuariobuscarempresa", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/UsuarioBuscarEmpresa.js" }},
-                { "configurarplanilla", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConfigurarPlanilla.js" }},
-                { "sueldominimo", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/SueldoMinimo.js" }},
-                { "configurardetracciones", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConfigurarDetracciones.js" }},
-                { "configurarplancontable", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConfigurarPlanContable.js" }},
-                { "afp", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/AFP.js" }},
-                { "bancos", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/Bancos.js" }},
-                { "calendarioferiado", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/CalendarioFeriado.js" }},
-                { "calendarioferiadoregistro", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/CalendarioFeriadoRegistro.js" }},
-                { "usuariobuscarrol", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/UsuarioBuscarRol.js" }},
-                { "tablamaestraplanilla", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/TablaMaestraPlanilla.js" }},
-                { "conceptosglobales", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConceptosGlobales.js" }},
-                { "registroconceptosglobales", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/RegistroConceptosGlobales.js" }},
-                { "conceptoglobalbuscarregimen", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConceptoGlobalBuscarRegimen.js" }},
-                { "configurarestructuraconciliacion", new System.Collections.Generic.List<string>{ "~/Content/Mantenimiento/ConfigurarEstructuraConciliacion.js" }}
+                { "usuarios", new List<string>{ "~/Content/Mantenimiento/Usuarios.js" }},
+                { "usuariosregistro", new List<string>{ "~/Content/Mantenimiento/UsuariosRegistro.js" }},
+                { "usuariobuscarempresa", new List<string>{ "~/Content/Mantenimiento/UsuarioBuscarEmpresa.js" }},
+                { "configurarplanilla", new List<string>{ "~/Content/Mantenimiento/ConfigurarPlanilla.js" }},
+                { "sueldominimo", new List<string>{ "~/Content/Mantenimiento/SueldoMinimo.js" }},
+                { "configurardetracciones", new List<string>{ "~/Content/Mantenimiento/ConfigurarDetracciones.js" }},
+                { "configurarplancontable", new List<string>{ "~/Content/Mantenimiento/ConfigurarPlanContable.js" }},
+                { "afp", new List<string>{ "~/Content/Mantenimiento/AFP.js" }},
+                { "bancos", new List<string>{ "~/Content/Mantenimiento/Bancos.js" }},
+                { "calendarioferiado", new List<string>{ "~/Content/Mantenimiento/CalendarioFeriado.js" }},
+                { "calendarioferiadoregistro", new List<string>{ "~/Content/Mantenimiento/CalendarioFeriadoRegistro.js" }},
+                { "usuariobuscarrol", new List<string>{ "~/Content/Mantenimiento/UsuarioBuscarRol.js" }},
+                { "tablamaestraplanilla", new List<string>{ "~/Content/Mantenimiento/TablaMaestraPlanilla.js" }},
+                { "conceptosglobales", new List<string>{ "~/Content/Mantenimiento/ConceptosGlobales.js" }},
+                { "registroconceptosglobales", new List<string>{ "~/Content/Mantenimiento/RegistroConceptosGlobales.js" }},
+                { "conceptoglobalbuscarregimen", new List<string>{ "~/Content/Mantenimiento/ConceptoGlobalBuscarRegimen.js" }},
+                { "configurarestructuraconciliacion", new List<string>{ "~/Content/Mantenimiento/ConfigurarEstructuraConciliacion.js" }}
             };
         }
 		
